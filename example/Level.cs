@@ -21,8 +21,8 @@ public static class Level {
 	static readonly float[] Damages = { 10, 8, 5, 15, 12, 4 };
 	static readonly string[] AmmoTags = { "ammo", "ammo_2", "ammo_6", "ammo_3", "ammo", "ammo_4" };
 
-	/// <summary>Empties the scene and lays the level out; the level number picks the level object
-	/// that Game shows.</summary>
+	/// <summary>Empties the scene, lays the level out and plays its first frame; the level number
+	/// picks the level object that Game shows.</summary>
 	public static void Build(int level) {
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset();
@@ -127,6 +127,7 @@ public static class Level {
 		g.help3 = Make("help3", null, 0, 0, 0, "Untagged", false);
 		g.help4 = Make("help4", null, 0, 0, 0, "Untagged", false);
 		Make("sell", null, SellSign.x, SellSign.y, 0, "sell").AddComponent<CircleCollider2D>();
+		Engine.Play(Engine.Step);
 	}
 
 	static GameObject Make(string name, GameObject parent, float x, float y, float z = 0, string tag = "Untagged", bool active = true) {

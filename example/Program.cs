@@ -11,7 +11,6 @@ public static class Program {
 
 	public static void Main(string[] args) {
 		Level.Build(args.Length > 0 ? int.Parse(args[0]) : 1);
-		Engine.Play(Engine.Step);
 		Console.WriteLine("commands: " + Commands);
 		string line;
 		while ((line = Console.ReadLine()) != null) { Run(line); }
@@ -52,8 +51,9 @@ public static class Program {
 	/// <summary>Calls the public method of that name, as the scene's buttons do; a tower button
 	/// that is not interactable does nothing.</summary>
 	static void Press(string method) {
-		GameObject button = GameObject.Find(method);
-		if (button && !button.GetComponent<Button>().interactable) {
+		GameObject g = GameObject.Find(method);
+		Button button = g ? g.GetComponent<Button>() : null;
+		if (button && !button.interactable) {
 			Console.WriteLine(method + " is not interactable");
 			return;
 		}
