@@ -252,6 +252,10 @@ public class JobTests {
 		Assert.True(top.GetBool("piu"));
 		Vector2 toEnemy = enemy.transform.position - tower.transform.position;
 		Assert.True(Vector2Dot(shot.rigidbody2D.velocity, toEnemy) > 0.9f * toEnemy.magnitude * shot.rigidbody2D.velocity.magnitude);
+		// The top lies along the line to the enemy.
+		float line = Mathf.Atan2(toEnemy.y, toEnemy.x) * 180 / Mathf.PI;
+		float off = (tower.tower_top.transform.rotation.angle - line + 720) % 180;
+		Assert.True(off < 3 || off > 177);
 		tower.tower_top.GetComponent<anim>().animAnd();
 		Assert.False(top.GetBool("piu"));
 		top.SetBool("piu", true);
