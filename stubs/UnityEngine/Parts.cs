@@ -14,7 +14,7 @@ namespace UnityEngine {
 
 	public enum KeyCode { LeftArrow, RightArrow, UpArrow, DownArrow }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch {
 		public Vector2 position;
