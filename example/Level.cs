@@ -85,13 +85,13 @@ public static class Level {
 
 		GameObject panel = Make("panel", null, 0, 0, 0, "level");
 		panel.AddComponent<Animator>();
-		TawerLevelPanel p2 = panel.AddComponent<TawerLevelPanel>();
-		p2.platform = platform;
-		p2.priceSell = Label("sell price", panel);
-		p2.levelPrice = Label("upgrade price", panel);
-		p2.level = Label("level", panel);
-		p2.Damage = Label("damage", panel);
-		p2.radius = Label("range", panel);
+		TawerLevelPanel levelPanel = panel.AddComponent<TawerLevelPanel>();
+		levelPanel.platform = platform;
+		levelPanel.priceSell = Label("sell price", panel);
+		levelPanel.levelPrice = Label("upgrade price", panel);
+		levelPanel.level = Label("level", panel);
+		levelPanel.Damage = Label("damage", panel);
+		levelPanel.radius = Label("range", panel);
 		GameObject towerPanel = Make("tower panel", null, 0, 0);
 		towerPanel.AddComponent<Animator>();
 		towerPanel.AddComponent<TowerPanelManager>();
