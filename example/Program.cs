@@ -57,7 +57,7 @@ public static class Program {
 			Console.WriteLine(method + " is not interactable");
 			return;
 		}
-		MonoBehaviour target = Engine.Behaviours().FirstOrDefault(b => b.GetType().GetMethod(method, Type.EmptyTypes) != null);
+		MonoBehaviour target = Engine.Components<MonoBehaviour>().FirstOrDefault(b => b.GetType().GetMethod(method, Type.EmptyTypes) != null);
 		if (target == null) { throw new ArgumentException(method); }
 		Engine.Call(target, method);
 		Engine.Play(Engine.Step);

@@ -59,22 +59,22 @@ namespace UnityEngine {
 			Flush();
 		}
 
-		/// <summary>The scripts on the active objects of the scene.</summary>
-		public static IEnumerable<MonoBehaviour> Behaviours() {
-			return scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+		/// <summary>The components of a kind on the active objects of the scene.</summary>
+		public static List<T> Components<T>() where T : Component {
+			return scene.SelectMany(g => g.components.OfType<T>()).ToList();
 		}
 
 		/// <summary>Awake and then Start, once each, for active behaviours that have not had them.</summary>
 		static void StartNew() {
 			List<MonoBehaviour> fresh;
-			while ((fresh = Behaviours().Where(b => !b.started).ToList()).Count > 0) {
+			while ((fresh = Components<MonoBehaviour>().Where(b => !b.started).ToList()).Count > 0) {
 				foreach (MonoBehaviour b in fresh.Where(b => !b.awoken)) { b.awoken = true; Call(b, "Awake"); }
 				foreach (MonoBehaviour b in fresh.Where(b => b && b.gameObject.activeInHierarchy)) { b.started = true; Call(b, "Start"); }
 			}
 		}
 
 		static void Send(string message) {
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Components<MonoBehaviour>()) {
 				if (b.started && b && b.gameObject.activeInHierarchy) { Call(b, message); }
 			}
 		}
@@ -115,10 +115,6 @@ namespace UnityEngine {
 			all.Remove(g);
 		}
 
-		static List<Collider2D> Colliders() {
-			return scene.SelectMany(g => g.components.OfType<Collider2D>()).ToList();
-		}
-
 		static Rigidbody2D Body(Collider2D c) {
 			for (Transform t = c.transform; t != null; t = t.parent) {
 				if (t.rigidbody2D) { return t.rigidbody2D; }
@@ -129,12 +125,12 @@ namespace UnityEngine {
 		/// <summary>One physics step: forces change velocities, velocities move bodies, and then the
 		/// trigger messages go to the pairs that overlap.</summary>
 		static void Simulate() {
-			foreach (Rigidbody2D r in scene.SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) {
+			foreach (Rigidbody2D r in Components<Rigidbody2D>()) {
 				r.velocity = r.velocity + r.force / r.mass * Step;
 				r.force = new Vector2(0, 0);
 				r.transform.position = r.transform.position + (Vector3)(r.velocity * Step);
 			}
-			List<Collider2D> cs = Colliders();
+			List<Collider2D> cs = Components<Collider2D>();
 			var now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < cs.Count; i++) {
 				for (int j = i + 1; j < cs.Count; j++) {
@@ -160,7 +156,7 @@ namespace UnityEngine {
 
 		/// <summary>The collider under the point that is nearest the camera (smallest z).</summary>
 		internal static Collider2D Under(Vector2 point, int layerMask) {
-			return Colliders()
+			return Components<Collider2D>()
 				.Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && ((Vector2)c.transform.position - point).magnitude <= ((CircleCollider2D)c).radius)
 				.OrderBy(c => c.transform.position.z).FirstOrDefault();
 		}
