@@ -18,6 +18,7 @@ public class Emenem : MonoBehaviour {
 	public GameObject explosion;
 
 	private bool au;
+	private bool dead;
 	
 	void Start(){ 	
 		GetComponentInChildren<MSlider>().DefaultValue = 1.0f;
@@ -45,8 +46,9 @@ public class Emenem : MonoBehaviour {
 			// than per hit.
 			hitpoint -= col.gameObject.GetComponent<Flame>().Damage;
 			Debug.Log ("flame");
-			if(hitpoint <= 0)
+			if(hitpoint <= 0 && !dead)
 			{
+				dead = true;
 				// The flame death path gives coins but spawns no explosion, unlike the ammo paths.
 				GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>().MonsterCol -= 1;
 				player.GetComponent<Bilder>().coint += coints;
@@ -59,8 +61,9 @@ public class Emenem : MonoBehaviour {
 		if(col.gameObject.tag.Equals("ammo")){
 			hitpoint -= col.gameObject.GetComponent<ammo>().Damage;
 			GetComponentInChildren<MSlider>().value = hitpoint/hit;
-			if(hitpoint <= 0)
+			if(hitpoint <= 0 && !dead)
 			{
+				dead = true;
 				GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>().MonsterCol -= 1;
 				player.GetComponent<Bilder>().coint += coints;
 				Instantiate(explosion, transform.position, transform.rotation);
@@ -72,8 +75,9 @@ public class Emenem : MonoBehaviour {
 		if(col.gameObject.tag.Equals("ammo_2")){
 			hitpoint -= col.gameObject.GetComponent<ammo>().Damage;
 			GetComponentInChildren<MSlider>().value = hitpoint/hit;
-			if(hitpoint <= 0)
+			if(hitpoint <= 0 && !dead)
 			{
+				dead = true;
 				GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>().MonsterCol -= 1;
 				player.GetComponent<Bilder>().coint += coints;
 				Instantiate(explosion, transform.position, transform.rotation);
@@ -85,8 +89,9 @@ public class Emenem : MonoBehaviour {
 		if(col.gameObject.tag.Equals("ammo_3")){
 			hitpoint -= col.gameObject.GetComponent<ammo>().Damage;
 			GetComponentInChildren<MSlider>().value = hitpoint/hit;
-			if(hitpoint <= 0)
+			if(hitpoint <= 0 && !dead)
 			{
+				dead = true;
 				GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>().MonsterCol -= 1;
 				player.GetComponent<Bilder>().coint += coints;
 				Instantiate(explosion, transform.position, transform.rotation);
@@ -104,8 +109,9 @@ public class Emenem : MonoBehaviour {
 			// Each ammo_4 hit schedules its own speedUp, so the slow ends three seconds after the
 			// earliest pending hit.
 			Invoke("speedUp", 3);
-			if(hitpoint <= 0)
+			if(hitpoint <= 0 && !dead)
 			{
+				dead = true;
 				GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>().MonsterCol -= 1;
 				player.GetComponent<Bilder>().coint += coints;
 				Instantiate(explosion, transform.position, transform.rotation);
@@ -121,8 +127,9 @@ public class Emenem : MonoBehaviour {
 			// standing in it.
 			flameclone = Instantiate(flame, transform.position, transform.rotation)as GameObject;
 			Destroy(flameclone, 3);
-			if(hitpoint <= 0)
+			if(hitpoint <= 0 && !dead)
 			{
+				dead = true;
 				GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>().MonsterCol -= 1;
 				player.GetComponent<Bilder>().coint += coints;
 				Instantiate(explosion, transform.position, transform.rotation);

@@ -13,6 +13,7 @@ public class MSlider : MonoBehaviour {
 	private float fillHeight;
 	
 	private float _value;
+	private Sprite made;
 	public float DefaultValue = -1f;
 	// Use this for initialization
 	void Awake() {
@@ -44,7 +45,9 @@ public class MSlider : MonoBehaviour {
 			Rect rect = new Rect(0f,0f, Mathf.Max(1, _value * fillWidth) , fillHeight);
 			// The pivot holds the full sprite's centre. Width 200 at value 0.25 gives a 50-pixel
 			// rect with pivot 2.0, so the left edge stays put.
+			if(made!=null) Destroy(made);
 			fill.sprite = Sprite.Create(fill.sprite.texture, rect, new Vector2( _value>0f ? 0.5f/_value : 0f ,0.5f));
+			made = fill.sprite;
 		}
 	}
 }

@@ -29,11 +29,11 @@ private Quaternion q ;
 
 	void FixedUpdate () {
 		// Within 0.15 units counts as reaching a point, and the enemy then heads for the next one.
-		// Moving past the last waypoint would index beyond the array.
+		// At the last waypoint the index stays, and the enemy keeps to that point.
 		if(Vector3.Distance(WayPoints[i].transform.position,transform.position)<=0.15f){
 				Debug.Log ("прошол");
 				rigidbody2D.velocity = new Vector3(0f,0f,0f);
-				i=i+1;
+				if(i+1 < WayPoints.Length){i=i+1;}
 				v= WayPoints[i].transform.position - transform.position;
 				rigidbody2D.AddForce (v.normalized*speed);
 			vell = (Vector3)rigidbody2D.velocity;

@@ -40,11 +40,13 @@ public class JobTests {
 		return ((GameObject)GameObject.Instantiate(prefab, new Vector3(x, 0, 0), Quaternion.identity)).GetComponent<Emenem>();
 	}
 
-	/// <summary>Puts a shot of the given tower's kind on the enemy, and plays a frame.</summary>
-	static void Shoot(int tower, Emenem enemy, float damage) {
+	/// <summary>Puts shots of the given tower's kind on the enemy, and plays a frame.</summary>
+	static void Shoot(int tower, Emenem enemy, float damage, int shots = 1) {
 		GameObject t = Player.tower[tower];
 		GameObject prefab = t.GetComponent<tawer_1>() ? t.GetComponent<tawer_1>().ammo : t.GetComponent<tawer_2>().ammo;
-		((GameObject)GameObject.Instantiate(prefab, enemy.transform.position, Quaternion.identity)).GetComponent<ammo>().Damage = damage;
+		for (int n = 0; n < shots; n++) {
+			((GameObject)GameObject.Instantiate(prefab, enemy.transform.position, Quaternion.identity)).GetComponent<ammo>().Damage = damage;
+		}
 		Do("wait 0.02");
 	}
 
@@ -237,6 +239,11 @@ public class JobTests {
 		MSlider bar = e.GetComponentInChildren<MSlider>();
 		Assert.Equal(0.4f, bar.value, 4);
 		Assert.Equal(40, bar.fill.sprite.rect.width, 3);
+		// With no castle at the path's end, the enemy stays at the last waypoint.
+		GameObject.FindWithTag("castle").active = false;
+		Do("wait 4");
+		Assert.Equal(Level.Path.Length - 1, e.GetComponent<WayPointController>().i);
+		Assert.Equal(Level.Path[2], (Vector2)e.transform.position, new Near(0.2f));
 	}
 
 	[Fact]
@@ -330,6 +337,14 @@ public class JobTests {
 		Shoot(0, e2, 10);
 		Assert.False(e2);
 		Assert.NotNull(Find("explosion(Clone)"));
+		// Two shots that reach a dying enemy in the same step kill it once.
+		ResPoint spawner = GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>();
+		int left = spawner.MonsterCol;
+		Emenem e3 = Spawn(-9);
+		Do("wait 0.1");
+		e3.hitpoint = 10;
+		Shoot(0, e3, 10, 2);
+		Assert.Equal(new float[] { 115, left - 1 }, new[] { Player.coint, spawner.MonsterCol });
 	}
 
 	[Fact]

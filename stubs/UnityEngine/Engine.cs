@@ -106,7 +106,7 @@ namespace UnityEngine {
 		static void Remove(Object o) {
 			o.destroyed = true;
 			if (!(o is GameObject g)) {
-				((Component)o).gameObject.components.Remove((Component)o);
+				if (o is Component c) { c.gameObject.components.Remove(c); }
 				return;
 			}
 			foreach (Transform child in g.transform.children.ToList()) { Remove(child.gameObject); }
