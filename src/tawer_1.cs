@@ -9,7 +9,7 @@ public class tawer_1 : MonoBehaviour {
 	public GameObject amm;
 	public float timer;
 	private GameObject ammoClone;
-	private GameObject Bug;
+	private GameObject target;
 	public float Tlavel;
 	public GameObject range;
 	public GameObject tower_top;
@@ -29,9 +29,9 @@ public class tawer_1 : MonoBehaviour {
 	Level = 1;
 	}
 	void FixedUpdate () {
-	if(timer <= 0   && Bug != null)
+	if(timer <= 0   && target != null)
 		{
-			Strel(Bug);
+			Shoot(target);
 			Animator anim = tower_top.GetComponent<Animator>();
 			anim.SetBool ("piu", true);
 			// The timer restarts only after a shot, so the first shot after an idle period comes
@@ -46,17 +46,16 @@ public class tawer_1 : MonoBehaviour {
 	}
 	
 	
-	void Strel(GameObject col)
+	void Shoot(GameObject enemy)
 	{
 	
 	ammoClone = Instantiate(ammo,transform.position,transform.rotation)as GameObject;
     ammoClone.GetComponent<ammo>().Damage = Damage;
-	Vector3 v = col.gameObject.transform.position - transform.position;
 	// The projectile speed scales with the distance to the target, so it takes about 1/speedAmmo
 	// seconds to arrive at any range.
-	ammoClone.rigidbody2D.velocity = (col.gameObject.transform.position - transform.position)*speedAmmo;
+	ammoClone.rigidbody2D.velocity = (enemy.transform.position - transform.position)*speedAmmo;
 	ammoClone.transform.rotation = new Quaternion (0,0,0,0);
-	float r = Mathf.Atan2(transform.position.y - col.transform.position.y, transform.position.x - col.transform.position.x) * 180/Mathf.PI+180;
+	float r = Mathf.Atan2(transform.position.y - enemy.transform.position.y, transform.position.x - enemy.transform.position.x) * 180/Mathf.PI+180;
 	// The +180 added here and the +180 inside r cancel out, so the shot faces along the direction
 	// to the target.
 	ammoClone.transform.rotation = Quaternion.Euler(0,0,r+180)*ammoClone.transform.rotation;
@@ -65,17 +64,16 @@ public class tawer_1 : MonoBehaviour {
 
 	void OnTriggerStay2D(Collider2D col)
 	{
-		if(Bug!= null && rot)
+		if(target!= null && rot)
 		{
-			Vector3 r = Bug.gameObject.transform.position - transform.position;
-			float angle = Mathf.Atan2(transform.position.y - Bug.transform.position.y, transform.position.x - Bug.transform.position.x) * 180/Mathf.PI+180;
+			float angle = Mathf.Atan2(transform.position.y - target.transform.position.y, transform.position.x - target.transform.position.x) * 180/Mathf.PI+180;
 			tower_top.transform.rotation = new Quaternion (0,0,0,0);
 			tower_top.transform.rotation = Quaternion.Euler(0,0,angle+180)*tower_top.transform.rotation;
 		}
 		// Keeps the current target until it leaves the range. New enemies are ignored meanwhile.
-		if(col.gameObject.tag.Equals("emenem") && Bug == null && col.gameObject!=null)
+		if(col.gameObject.tag.Equals("emenem") && target == null && col.gameObject!=null)
 		{
-			Bug = col.gameObject;
+			target = col.gameObject;
 		}
 	}
 	
@@ -84,7 +82,7 @@ public class tawer_1 : MonoBehaviour {
 		if(col.gameObject.tag.Equals("emenem"))
 		{
 			// Any enemy that leaves clears the target, even if it was not the one being tracked.
-			Bug = null;
+			target = null;
 		}
 	}
 }

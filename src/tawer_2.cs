@@ -9,7 +9,7 @@ public class tawer_2 : MonoBehaviour {
 	public GameObject amm;
 	public float timer;
 	private GameObject ammoClone;
-	private GameObject Bug;
+	private GameObject target;
 	public float Tlavel;
 	public GameObject range;
 	public GameObject tower_top;
@@ -31,9 +31,9 @@ public class tawer_2 : MonoBehaviour {
 	/// Shots happen at most once per `time` seconds, counted in physics steps.
 	/// </summary>
 	void FixedUpdate () {
-	if(timer <= 0   && Bug != null)
+	if(timer <= 0   && target != null)
 		{
-			Strel(Bug);
+			Shoot(target);
 			Animator anim = tower_top.GetComponent<Animator>();
 			anim.SetBool ("piu", true);
 			timer = time;}
@@ -46,34 +46,32 @@ public class tawer_2 : MonoBehaviour {
 	}
 	
 	
-	void Strel(GameObject col)
+	void Shoot(GameObject enemy)
 	{
 	
 	ammoClone = Instantiate(ammo,transform.position,transform.rotation)as GameObject;
     ammoClone.GetComponent<ammo>().Damage = Damage;
-	Vector3 v = col.gameObject.transform.position - transform.position;
 	// The projectile velocity is the offset times speedAmmo, so farther targets get faster shots.
-	ammoClone.rigidbody2D.velocity = (col.gameObject.transform.position - transform.position)*speedAmmo;
+	ammoClone.rigidbody2D.velocity = (enemy.transform.position - transform.position)*speedAmmo;
 	ammoClone.transform.rotation = new Quaternion (0,0,0,0);
-	float r = Mathf.Atan2(transform.position.y - col.transform.position.y, transform.position.x - col.transform.position.x) * 180/Mathf.PI+180;
+	float r = Mathf.Atan2(transform.position.y - enemy.transform.position.y, transform.position.x - enemy.transform.position.x) * 180/Mathf.PI+180;
 	ammoClone.transform.rotation = Quaternion.Euler(0,0,r+180)*ammoClone.transform.rotation;
 	Destroy(ammoClone, 1.5f);
 	}
 
 	void OnTriggerStay2D(Collider2D col)
 	{
-		if(Bug!= null)
+		if(target!= null)
 		{
-			Vector3 r = Bug.gameObject.transform.position - transform.position;
-			float rot = Mathf.Atan2(transform.position.y - Bug.transform.position.y, transform.position.x - Bug.transform.position.x) * 180/Mathf.PI+180;
+			float angle = Mathf.Atan2(transform.position.y - target.transform.position.y, transform.position.x - target.transform.position.x) * 180/Mathf.PI+180;
 			tower_top.transform.rotation = new Quaternion (0,0,0,0);
 			// The two +180 offsets add to 360, so the top faces the target.
-			tower_top.transform.rotation = Quaternion.Euler(0,0,rot+180)*tower_top.transform.rotation;
+			tower_top.transform.rotation = Quaternion.Euler(0,0,angle+180)*tower_top.transform.rotation;
 		}
 		// Locks the first enemy that enters and keeps it until an exit event.
-		if(col.gameObject.tag.Equals("emenem") && Bug == null && col.gameObject!=null)
+		if(col.gameObject.tag.Equals("emenem") && target == null && col.gameObject!=null)
 		{
-			Bug = col.gameObject;
+			target = col.gameObject;
 		}
 	}
 	
@@ -82,7 +80,7 @@ public class tawer_2 : MonoBehaviour {
 		if(col.gameObject.tag.Equals("emenem"))
 		{
 			// The target is cleared when any enemy exits.
-			Bug = null;
+			target = null;
 		}
 	}
 }

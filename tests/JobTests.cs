@@ -274,7 +274,7 @@ public class JobTests {
 	static float Vector2Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
 
 	static object Target(tawer_1 tower) {
-		return typeof(tawer_1).GetField("Bug", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tower);
+		return typeof(tawer_1).GetField("target", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tower);
 	}
 
 	[Fact]
