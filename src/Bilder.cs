@@ -10,14 +10,14 @@ public class Bilder : MonoBehaviour {
 	public Camera c;
 	public Text LavleCoint; // монетки
 	public Text livleb; // жезнь
-	int  i= 1; // Тавер
+	int  towerIndex= 1; // Тавер
 	public float pricet1 = 10f;
 	public float pricet2 = 100f;
 	public float pricet3 = 80f;
 	public float pricet4 = 100f;
 	public GameObject[] tower; // Массив тавров
 	GameObject livob;
-	GameObject levelTawer; // панель уровня башни (прокачка)
+	GameObject levelPanel; // панель уровня башни (прокачка)
 	public GameObject sell;
 	public GameObject sellClone;
 	public GameObject dirt; // грязь после постройки башни
@@ -31,15 +31,15 @@ public class Bilder : MonoBehaviour {
 	public Button taver_4; // Кнопка Мортира башня
 	public Button taver_5; // Кнопка банан башня
 	public Button taver_6; // Кнопка Ледяные сопли башня
-	private bool jmak = false; // можно постравить башню
-	private float al = 0.5f; // прозрачность доступной башни 
+	private bool towerChosen = false; // можно постравить башню
+	private float dimAlpha = 0.5f; // прозрачность доступной башни 
 	private bool sellB = false; // для продажи
 	public float coint;
 	public float price;
 	public float pricet5; // цена банана
 	public float pricet6; // цена башни - ледяной сопли
 	public float liv;
-	private int j = 0; // для подсчёта нажатий на кнопки покупки башени
+	private int presses = 0; // для подсчёта нажатий на кнопки покупки башени
 	
 	
 	
@@ -47,7 +47,7 @@ public class Bilder : MonoBehaviour {
 	void Start () {
 		coint = GameObject.Find("way").GetComponent<PointArray>().coint;
 		liv = GameObject.FindWithTag ("castle").GetComponent<castl> ().hitpint;
-		levelTawer=GameObject.FindWithTag ("level");
+		levelPanel=GameObject.FindWithTag ("level");
 		// The tower array must follow the button order, because each button uses a fixed index
 		// into it.
 		pricet1 = tower [0].GetComponent<tawer_1> ().pricet;
@@ -71,93 +71,93 @@ public class Bilder : MonoBehaviour {
 	
 	/// <summary>
 	/// Each tower_N picks one prefab index and price, makes its button opaque and dims the others
-	/// to al. jmak lets the next platform click build, and j counts presses.
+	/// to dimAlpha. towerChosen lets the next platform click build, and presses counts the button presses.
 	/// </summary>
 	public void tower_1() // покупка обычной башни
 	{
-		jmak = true;i =0;
-		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		towerChosen = true;towerIndex =0;
+		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
 		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		price = pricet1; j++; 
+		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		price = pricet1; presses++; 
 		
         
 	}
 	public void tower_2() // покупка башни Пукалвка
 	{
-		jmak = true; 
-		i = 1;  
-		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		towerChosen = true; 
+		towerIndex = 1;  
+		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
 		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		price = pricet2; j++; 
+		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		price = pricet2; presses++; 
 		
         
 	}
 	public void tower_3() // покупка башни Молотый перец
 	{
-		jmak = true; 
-		i = 2;j++; 
-		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		towerChosen = true; 
+		towerIndex = 2;presses++; 
+		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
 		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
 		price = pricet3;
        
 	}
 	public void tower_4() // покупка башни Мартира
 	{
-		jmak = true; 
-		i = 3; j++; 
-		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		towerChosen = true; 
+		towerIndex = 3; presses++; 
+		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
 		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
         price = pricet4;
         
 	}
 	
 	public void tower_5() // покупка башни банан
 	{
-		jmak = true; 
-		i = 4; j++; 
-		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		towerChosen = true; 
+		towerIndex = 4; presses++; 
+		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
 		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
         price = pricet5;
         
 	}
 	public void tower_6() // покупка башни Ледяные сопли
 	{
-		jmak = true; 
-		i = 5; j++; 
-		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, al);
-		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, al);
+		towerChosen = true; 
+		towerIndex = 5; presses++; 
+		taver_1.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_2.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_3.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_4.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
+		taver_5.GetComponent<Image>().color = new Color(1, 1, 1, dimAlpha);
 		taver_6.GetComponent<Image>().color = new Color(1, 1, 1, 1);
         price = pricet6;
         
 	}
-	void obmul()// Панель открыта когда жмакнуто 2 раза
+	void restoreButtons()// Панель открыта когда жмакнуто 2 раза
 	{ 
 		
 		// After two or more presses, all buttons return to full opacity and the count restarts.
-		if (j > 1) 
+		if (presses > 1) 
 		{
 			taver_1.GetComponent<Image>().color = new Color(1, 1, 1, 1);
 			taver_2.GetComponent<Image>().color = new Color(1, 1, 1, 1);
@@ -165,7 +165,7 @@ public class Bilder : MonoBehaviour {
 			taver_4.GetComponent<Image>().color = new Color(1, 1, 1, 1);
 			taver_5.GetComponent<Image>().color = new Color(1, 1, 1, 1);
 			taver_6.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-			j = 0;
+			presses = 0;
 		}
 		
 	}
@@ -254,9 +254,9 @@ public class Bilder : MonoBehaviour {
 				Debug.DrawRay (rayForPlatform.origin, rayForPlatform.direction,Color.yellow , 100);//отрисовка второго
 				//Дальше без маски второй луч нам выдает сразу 2 объекта здоровья нам(платформу и врага)
 				if(Physics2D.Raycast (rayForPlatform.origin,rayForPlatform.direction)) {//второй луч белдинг 2д
-				       RaycastHit2D p = Physics2D.Raycast(rayForPlatform.origin,rayForPlatform.direction,10,11);
-					if(p.collider){
-						Debug.Log("hit1: "+p.collider.name);
+				       RaycastHit2D platformHit = Physics2D.Raycast(rayForPlatform.origin,rayForPlatform.direction,10,11);
+					if(platformHit.collider){
+						Debug.Log("hit1: "+platformHit.collider.name);
 						Debug.Log("hit2: "+hit.collider.name);
 					}
 				}
@@ -267,13 +267,13 @@ public class Bilder : MonoBehaviour {
 
 				// Building needs a Platform hit, enough coins and a selected tower. The price is
 				// the one stored when the button was pressed.
-				if (hit.collider.gameObject.tag.Equals ("Platform") && price <= coint && jmak) {
+				if (hit.collider.gameObject.tag.Equals ("Platform") && price <= coint && towerChosen) {
 						gameObject.GetComponent<Game>().Help_3();
-					Vector3 t = new Vector3 (hit.collider.gameObject.transform.position.x, hit.collider.gameObject.transform.position.y, 0);
+					Vector3 buildPosition = new Vector3 (hit.collider.gameObject.transform.position.x, hit.collider.gameObject.transform.position.y, 0);
 					// The tower and the dirt go at the platform's x and y with z 0.
-					Instantiate (tower [i], t, hit.collider.gameObject.transform.rotation); // Тавер
+					Instantiate (tower [towerIndex], buildPosition, hit.collider.gameObject.transform.rotation); // Тавер
 
-					Instantiate (dirt, t, hit.collider.gameObject.transform.rotation); // грязь на платформе
+					Instantiate (dirt, buildPosition, hit.collider.gameObject.transform.rotation); // грязь на платформе
 					// Removing the platform stops a second tower on the same spot.
 					Destroy (hit.collider.gameObject); // удаление платформы
 					// дальше обнуление всех картинок кнопок башен, обнуления количества кликов 2 раза, или 1 на кнопку
@@ -283,10 +283,10 @@ public class Bilder : MonoBehaviour {
 					taver_4.GetComponent<Image> ().color = new Color (1, 1, 1, 1);
 					taver_5.GetComponent<Image> ().color = new Color (1, 1, 1, 1);
 					taver_6.GetComponent<Image> ().color = new Color (1, 1, 1, 1);
-					j = 0;
+					presses = 0;
 						Debug.Log(gameObject.name);
-					jmak = false; // запрещаем постройку тавера
-					// Coins drop only after a build, and with jmak false the next build needs a
+					towerChosen = false; // запрещаем постройку тавера
+					// Coins drop only after a build, and with towerChosen false the next build needs a
 					// new selection.
 					coint -= price; // цена тавера
 
@@ -329,13 +329,11 @@ public class Bilder : MonoBehaviour {
 							{
 								TwerSell.GetComponent<tawer_2>().range.active=true;
 							}
-						levelTawer.GetComponent<TawerLevelPanel> ().TogglePanel (true, TwerSell);
+						levelPanel.GetComponent<TawerLevelPanel> ().TogglePanel (true, TwerSell);
 				
 				}
 
 				if (hit.collider.gameObject.tag.Equals ("sell")) {// можно продать тавер
-					Vector3 t = new Vector3 (hit.collider.gameObject.transform.position.x, hit.collider.gameObject.transform.position.y, 0f);
-
 							// Sells the tower last chosen through a TawerT click.
 							if(TwerSell.GetComponent<tawer_1>())
 							{
@@ -352,7 +350,7 @@ public class Bilder : MonoBehaviour {
 							// on again.
 							Instantiate (platform, TwerSell.transform.position , hit.collider.gameObject.transform.rotation);
 							// The panel is closed while the tower still exists, before Destroy.
-							levelTawer.GetComponent<TawerLevelPanel> ().TogglePanel (false, TwerSell);
+							levelPanel.GetComponent<TawerLevelPanel> ().TogglePanel (false, TwerSell);
 					Destroy (TwerSell); // удаляем тавер
 					sellB = false;
 				}
