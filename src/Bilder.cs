@@ -71,7 +71,8 @@ public class Bilder : MonoBehaviour {
 	
 	/// <summary>
 	/// Each tower_N picks one prefab index and price, makes its button opaque and dims the others
-	/// to dimAlpha. towerChosen lets the next platform click build, and presses counts the button presses.
+	/// to dimAlpha. towerChosen lets the next platform click build, and presses counts the
+	/// button presses.
 	/// </summary>
 	public void tower_1() // покупка обычной башни
 	{
