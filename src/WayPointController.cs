@@ -10,7 +10,7 @@ public bool down = true;
 public float speed ;
 private Transform[]  WayPoints;
 private Vector3 v;
-private Vector3 vell;
+private Vector3 velocity;
 private Quaternion q ;	
 
 	void Awake () {
@@ -23,8 +23,8 @@ private Quaternion q ;
 		v = WayPoints[0].transform.position - transform.position;
 		rigidbody2D.AddForce (v.normalized*speed);
 	}
-	void podkl(){
-		vell = (Vector3)rigidbody2D.velocity;
+	void storeVelocity(){
+		velocity = rigidbody2D.velocity;
 	}
 
 	void FixedUpdate () {
@@ -36,7 +36,7 @@ private Quaternion q ;
 				if(i+1 < WayPoints.Length){i=i+1;}
 				v= WayPoints[i].transform.position - transform.position;
 				rigidbody2D.AddForce (v.normalized*speed);
-			vell = (Vector3)rigidbody2D.velocity;
+			velocity = rigidbody2D.velocity;
 		}
 
 		float rot = Mathf.Atan2(transform.position.y - WayPoints[i].transform.position.y, transform.position.x - WayPoints[i].transform.position.x) * 180/Mathf.PI;
@@ -48,7 +48,7 @@ private Quaternion q ;
 			rigidbody2D.velocity = new Vector3(0f,0f,0f);
 			// The velocity is zeroed every step, so the force sets the speed along v afresh.
 			rigidbody2D.AddForce (v.normalized*speed/2);
-			vell = (Vector3)rigidbody2D.velocity;
+			velocity = rigidbody2D.velocity;
 		}
 		SpeedDown();
 	}
