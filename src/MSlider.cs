@@ -17,14 +17,14 @@ public class MSlider : MonoBehaviour {
 	public float DefaultValue = -1f;
 	// Use this for initialization
 	void Awake() {
-		kostyl();
+		setUp();
 	}
 	
 	void Start () {
 	
 	}
 	
-	void kostyl () {
+	void setUp () {
 		{//костыль
 			if(renderer!=null) {
 				fill.renderer.sortingLayerName=renderer.sortingLayerName;
