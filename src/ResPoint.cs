@@ -17,8 +17,8 @@ public GameObject[] Monsterwaves;
 	public bool STRAT;
 	public bool waveEndet;
 
-	private float st;
-	private GameObject castl;
+	private float startHitpoint;
+	private GameObject castle;
 
 	void Start () {
 		time = timer;
@@ -26,16 +26,16 @@ public GameObject[] Monsterwaves;
 		Monsterwaves = GameObject.Find("waves").GetComponent<waves>().Waves;
 		monsters = Monsterwaves[WaveIndex].GetComponent<Wave>().wave;
 		MonsterCol =monsters.Length;
-		castl = GameObject.FindWithTag("castle");
-		st = castl.GetComponent<castl>().hitpint;
+		castle = GameObject.FindWithTag("castle");
+		startHitpoint = castle.GetComponent<castl>().hitpint;
 		}
 	
 	void Update () {
 		if(Monsterwaves.Length == WaveIndex+1 && MonsterCol <= 0)
 		{
 			// Star rating: with a castle of 10 hitpoints and 7 left, 7*3/10 = 2.1 gives 2 stars.
-			float r = castl.GetComponent<castl>().hitpint*3/st;
-			UIGame.Complete(true, (int)(r));
+			float stars = castle.GetComponent<castl>().hitpint*3/startHitpoint;
+			UIGame.Complete(true, (int)stars);
 		}
 		else{
 		if(STRAT)
