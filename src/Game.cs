@@ -14,7 +14,7 @@ public class Game : MonoBehaviour {
 	public bool h3;
 	public bool h4;
 
-	private int i;
+	private int speedMode;
 
 	void Awake () {
 		// CurrentLevel is 1-based, so it must stay between 1 and levels.Length.
@@ -69,14 +69,14 @@ public class Game : MonoBehaviour {
 	/// faster timeScale, so the map scrolls at the same rate.
 	/// </summary>
 	public void SpeedUp(){
-		if(i == 0)
+		if(speedMode == 0)
 		{
 			Time.timeScale = 3;
 			GetComponent<Bilder>().c.GetComponent<MapScroller>().speed = GetComponent<Bilder>().c.GetComponent<MapScroller>().speed/3;
-			i =1;
+			speedMode =1;
 		}else{
 			Time.timeScale = 1;
-			i = 0;
+			speedMode = 0;
 			GetComponent<Bilder>().c.GetComponent<MapScroller>().speed = GetComponent<Bilder>().c.GetComponent<MapScroller>().speed*3;
 		}
 	}
