@@ -40,11 +40,10 @@ public class MapScroller : MonoBehaviour {
 				tochPos = touch.position;
 			}if(touch.phase == TouchPhase.Moved){
 				
-				Vector2 t = new Vector2(ray.origin.x,ray.origin.y); 
-				Vector2 p = touch.position - tochPos;
+				Vector2 delta = touch.position - tochPos;
 				// The velocity moves against the finger by the drag delta for this frame, so the
 				// map follows the touch.
-				rigidbody2D.velocity = -p * speed ;
+				rigidbody2D.velocity = -delta * speed ;
 				tochPos = Input.GetTouch(0).position;}
 			if(touch.phase == TouchPhase.Ended)
 			{rigidbody2D.velocity = new Vector3(0f,0f,0f);}
