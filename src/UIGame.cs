@@ -11,15 +11,15 @@ public class UIGame : MonoBehaviour {
 
 	private bool complete;
 
-	public void Complete(bool b, int star){
+	public void Complete(bool won, int starCount){
 		if(complete)
 		{return;}
 		complete = true;
-		win.active = b;
-		lose.active = !b;
+		win.active = won;
+		lose.active = !won;
 		for (int i = 0; i < stars.Length; i++)
 		{
-			stars[i].active = i < star;
+			stars[i].active = i < starCount;
 		}
 		Time.timeScale = 0;
 	}
