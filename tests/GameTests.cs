@@ -9,8 +9,8 @@ using Xunit;
 // The tests share the engine's one scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One short test a job of ../shared/JOBS.md, through the example's level and commands.</summary>
-public class JobTests {
+/// <summary>One short test for each thing that the game does, through the example's level and commands.</summary>
+public class GameTests {
 	// Screen points of the level's left and right platforms and of the sell sign.
 	const string Left = "click 300 350", Right = "click 500 350", SellSign = "click 650 150";
 
@@ -60,7 +60,7 @@ public class JobTests {
 	static bool Open(TawerLevelPanel panel) { return panel.GetComponent<Animator>().GetBool("Open"); }
 
 	[Fact]
-	public void J01_StartLevel() {
+	public void StartLevel() {
 		Console.SetIn(new StringReader(""));
 		Program.Main(new string[0]);
 		Assert.NotNull(Find("level1"));
@@ -75,7 +75,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J02_HelpScreens() {
+	public void HelpScreens() {
 		Level.Build(1);
 		Do("press Help_1");
 		Assert.Null(Find("help1"));
@@ -89,7 +89,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J03_ChooseTower() {
+	public void ChooseTower() {
 		Level.Build(1);
 		Do("press tower_3");
 		Assert.Equal(new[] { 0.5f, 0.5f, 1, 0.5f, 0.5f, 0.5f }, Buttons().Select(b => b.GetComponent<Image>().color.a));
@@ -97,7 +97,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J04_CoinsLivesAndAffordableButtons() {
+	public void CoinsLivesAndAffordableButtons() {
 		Level.Build(1);
 		Assert.Equal("100", Player.LavleCoint.text);
 		Assert.Equal("10", Player.livleb.text);
@@ -109,7 +109,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J05_BuildTower() {
+	public void BuildTower() {
 		Level.Build(1);
 		Do("press tower_2", Left);
 		GameObject tower = Assert.Single(Towers());
@@ -141,7 +141,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J06_SelectTower() {
+	public void SelectTower() {
 		Level.Build(1);
 		Do("press tower_1", Left, "press tower_2", Right, Left);
 		GameObject[] t = Towers();
@@ -157,7 +157,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J07_UpgradeTower() {
+	public void UpgradeTower() {
 		Level.Build(1);
 		Do("press tower_1", Left, Left, "press level_up");
 		tawer_1 t = Towers()[0].GetComponent<tawer_1>();
@@ -177,7 +177,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J08_SellFromPanel() {
+	public void SellFromPanel() {
 		Level.Build(1);
 		Do("press tower_1", Left, Left, "press sell");
 		Assert.Empty(Towers());
@@ -187,7 +187,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_SellWithSign() {
+	public void SellWithSign() {
 		Level.Build(1);
 		Do("press tower_2", Left, Left, SellSign);
 		Assert.Empty(Towers());
@@ -197,7 +197,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_ClosePanel() {
+	public void ClosePanel() {
 		Level.Build(1);
 		Do("press tower_1", Left, Left, "press close");
 		Assert.False(Open(Panel));
@@ -205,7 +205,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_WavesAndStars() {
+	public void WavesAndStars() {
 		Level.Build(1);
 		ResPoint spawner = GameObject.FindWithTag("ResPoint").GetComponent<ResPoint>();
 		Do("press nextWave");
@@ -225,7 +225,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_EnemiesWalkThePath() {
+	public void EnemiesWalkThePath() {
 		Level.Build(1);
 		Do("press nextWave", "wait 1");
 		Emenem e = Assert.Single(Tagged("emenem")).GetComponent<Emenem>();
@@ -247,7 +247,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_TowersShoot() {
+	public void TowersShoot() {
 		Level.Build(1);
 		Do("press tower_1", Left, "press nextWave");
 		tawer_1 tower = Towers()[0].GetComponent<tawer_1>();
@@ -296,7 +296,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_HitsAndKills() {
+	public void HitsAndKills() {
 		Level.Build(1);
 		Do("press tower_1", Left, "press nextWave");
 		Until(() => Player.coint > 90);
@@ -348,7 +348,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_CastleLost() {
+	public void CastleLost() {
 		Level.Build(1);
 		GameObject.FindWithTag("castle").GetComponent<castl>().hitpint = 1;
 		Do("press nextWave", "wait 11");
@@ -362,7 +362,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_EndScreen() {
+	public void EndScreen() {
 		Level.Build(1);
 		UIGame ui = Find("UI").GetComponent<UIGame>();
 		ui.Complete(true, 1);
@@ -373,7 +373,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_GameSpeed() {
+	public void GameSpeed() {
 		Level.Build(1);
 		MapScroller scroller = Player.c.GetComponent<MapScroller>();
 		Do("press SpeedUp");
@@ -387,7 +387,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_ScrollTheMap() {
+	public void ScrollTheMap() {
 		Level.Build(1);
 		Transform camera = Player.c.transform;
 		Do("drag 500 300 400 300");
@@ -402,7 +402,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J19_PanelToggleAndSellLog() {
+	public void PanelToggleAndSellLog() {
 		Level.Build(1);
 		Animator panel = Find("tower panel").GetComponent<Animator>();
 		Do("press TogglePanel");
